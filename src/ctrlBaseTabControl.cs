@@ -57,6 +57,9 @@ namespace PELDEBEX.Library.BaseTabControl {
 			if( disposing && components != null ) {
 				components.Dispose();
 			}
+			if( disposing ) {
+				timerTabSelection.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 

@@ -64,6 +64,14 @@ public class DragSwitchTests : IDisposable {
 		Assert.Equal("One", tabs.SelectedTab.Text);
 	}
 
+	[Fact]
+	public void ClosingTheFormMidDragStopsTheTimer() {
+		Raise("DragOver", Header(2));
+		form.Dispose();
+		System.Timers.Timer timer = (System.Timers.Timer)typeof(ctrlBaseTabControl).GetField("timerTabSelection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tabs);
+		Assert.False(timer.Enabled);
+	}
+
 	[Theory, InlineData("DragLeave"), InlineData("DragDrop")]
 	public void LeaveAndDropCancelTheSwitch(string cancel) {
 		Raise("DragOver", Header(2));
